@@ -1,0 +1,112 @@
+using Microsoft.SmallBasic.Library;
+
+/// Dodaj Button
+
+internal sealed class _SmallBasicProgram
+{
+  private static Primitive xodpal;
+
+  private static Primitive xodpo;
+
+  private static Primitive xoda;
+
+  private static Primitive btnx;
+
+  private static Primitive btna;
+
+  private static Primitive btnc;
+
+  private static Primitive btnd;
+
+  private static Primitive wylo;
+
+  private static Primitive xodp;
+
+  private static Primitive xod;
+
+  private static Primitive wynik;
+
+  internal static void _Main()
+  {
+    Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
+    GraphicsWindow.Width = 640;
+    GraphicsWindow.Height = 480;
+    GraphicsWindow.BackgroundColor = "#0000FF ";
+    GraphicsWindow.Title = "J&Kowal Wpisz Cyfry A i B  oraz Klikaj";
+    GraphicsWindow.DrawBoundText(150, 20, 300, "Inna Wersja Kalkulatorka ");
+    GraphicsWindow.DrawBoundText(100, 130, 300, "Wpisz cyfre A ");
+    GraphicsWindow.DrawBoundText(100, 180, 300, "Wpisz cyfre B ");
+    GraphicsWindow.DrawBoundText(100, 230, 300, "Wynik Dodawania ");
+    xodpal = Controls.AddTextBox(100, 150);
+    xodpo = Controls.AddTextBox(100, 200);
+    xoda = Controls.AddTextBox(100, 250);
+    btnx = Controls.AddButton("Dodaj + ", 300, 140);
+    btna = Controls.AddButton("Ujmij - ", 300, 180);
+    btnc = Controls.AddButton("Mnoze * ", 300, 220);
+    btnd = Controls.AddButton("Dziel / ", 300, 260);
+    Controls.SetSize(btnx, 100, 30);
+    Controls.SetSize(btna, 100, 30);
+    Controls.SetSize(btnc, 100, 30);
+    Controls.SetSize(btnd, 100, 30);
+    wylo = Math.GetRandomNumber(100);
+    // One handler serves all four buttons, and LastClickedButton tells it which one fired.
+    Controls.ButtonClicked += dodaj;
+    // The graphics window keeps running after this point, and clicks keep arriving through the
+    // handler.
+    TextWindow.PauseIfVisible();
+    Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.EndProgram();
+  }
+
+  //--------------------------------------------------
+  // Sub: dodaj
+  //--------------------------------------------------
+  internal static void dodaj()
+  {
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btna))
+    {
+      xodp = Controls.GetTextBoxText(xodpal);
+      xod = Controls.GetTextBoxText(xodpo);
+      // Primitive arithmetic parses the box text as numbers; text that is not a number is treated
+      // as zero.
+      wynik = xodp - xod;
+      Controls.SetTextBoxText(xoda, wynik);
+    }
+    
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnx))
+    {
+      xodp = Controls.GetTextBoxText(xodpal);
+      xod = Controls.GetTextBoxText(xodpo);
+      // Primitive addition sums when both sides are numeric, which gives 2 + 3 = 5, not "23".
+      wynik = xodp + xod;
+      Controls.SetTextBoxText(xoda, wynik);
+    }
+    
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnc))
+    {
+      xodp = Controls.GetTextBoxText(xodpal);
+      xod = Controls.GetTextBoxText(xodpo);
+      wynik = xodp * xod;
+      Controls.SetTextBoxText(xoda, wynik);
+    }
+    
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnd))
+    {
+      xodp = Controls.GetTextBoxText(xodpal);
+      xod = Controls.GetTextBoxText(xodpo);
+      // Primitive equality compares numerically, so an empty box B also counts as zero here and
+      // shows the warning instead of dividing.
+      if (Primitive.ConvertToBoolean(xod == 0))
+      {
+        GraphicsWindow.ShowMessage("Draniu", "Nie przez zero");
+      }
+      else
+      {
+        wynik = xodp / xod;
+        Controls.SetTextBoxText(xoda, wynik);
+      }
+    }
+    
+    // PlayMusic waits until the tune ends, so the handler returns only after the music finishes.
+    Sound.PlayMusic("O5 C8 C8 G8 G8 A8 G4 F8 F8 E8 E8 D8 D8 C4");
+  }
+}
