@@ -1,10 +1,5 @@
-using System;
-
 public static class Program
 {
-  [STAThread]
-  public static void Main()
-  {
-    _SmallBasicProgram._Main();
-  }
+  [System.STAThread]
+  public static void Main() => _SmallBasicProgram._Main();
 }
