@@ -50,6 +50,7 @@ namespace Microsoft.SmallBasic.Library
     public static event Action ButtonClicked;
     public static Primitive LastClickedButton;
     public static Primitive AddTextBox(Primitive left, Primitive top) => Add(new TextBox(), left, top);
+
     public static Primitive AddButton(Primitive caption, Primitive left, Primitive top)
     {
       var button = new Button { Text = caption };
@@ -60,6 +61,7 @@ namespace Microsoft.SmallBasic.Library
       };
       return Add(button, left, top);
     }
+
     static Primitive Add(Control control, Primitive left, Primitive top)
     {
       control.Name = control.GetType().Name + (GraphicsWindow.Form.Controls.Count + 1);
@@ -67,6 +69,7 @@ namespace Microsoft.SmallBasic.Library
       GraphicsWindow.Form.Controls.Add(control);
       return control.Name;
     }
+
     static Control Find(Primitive name) => GraphicsWindow.Form.Controls[name];
     public static void SetSize(Primitive name, Primitive width, Primitive height) => Find(name).Size = new Size(width.Whole, height.Whole);
     public static Primitive GetTextBoxText(Primitive name) => Find(name).Text;
