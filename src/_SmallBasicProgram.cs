@@ -4,11 +4,11 @@ using Microsoft.SmallBasic.Library;
 
 internal sealed class _SmallBasicProgram
 {
-  private static Primitive xodpal;
+  private static Primitive poleA;
 
-  private static Primitive xodpo;
+  private static Primitive poleB;
 
-  private static Primitive xoda;
+  private static Primitive poleWynik;
 
   private static Primitive btnx;
 
@@ -37,9 +37,9 @@ internal sealed class _SmallBasicProgram
     GraphicsWindow.DrawBoundText(100, 130, 300, "Wpisz cyfre A ");
     GraphicsWindow.DrawBoundText(100, 180, 300, "Wpisz cyfre B ");
     GraphicsWindow.DrawBoundText(100, 230, 300, "Wynik Dodawania ");
-    xodpal = Controls.AddTextBox(100, 150);
-    xodpo = Controls.AddTextBox(100, 200);
-    xoda = Controls.AddTextBox(100, 250);
+    poleA = Controls.AddTextBox(100, 150);
+    poleB = Controls.AddTextBox(100, 200);
+    poleWynik = Controls.AddTextBox(100, 250);
     btnx = Controls.AddButton("Dodaj + ", 300, 140);
     btna = Controls.AddButton("Ujmij - ", 300, 180);
     btnc = Controls.AddButton("Mnoze * ", 300, 220);
@@ -64,35 +64,35 @@ internal sealed class _SmallBasicProgram
   {
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btna))
     {
-      xodp = Controls.GetTextBoxText(xodpal);
-      xod = Controls.GetTextBoxText(xodpo);
+      xodp = Controls.GetTextBoxText(poleA);
+      xod = Controls.GetTextBoxText(poleB);
       // Primitive arithmetic parses the box text as numbers; text that is not a number is treated
       // as zero.
       wynik = xodp - xod;
-      Controls.SetTextBoxText(xoda, wynik);
+      Controls.SetTextBoxText(poleWynik, wynik);
     }
     
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnx))
     {
-      xodp = Controls.GetTextBoxText(xodpal);
-      xod = Controls.GetTextBoxText(xodpo);
+      xodp = Controls.GetTextBoxText(poleA);
+      xod = Controls.GetTextBoxText(poleB);
       // Primitive addition sums when both sides are numeric, which gives 2 + 3 = 5, not "23".
       wynik = xodp + xod;
-      Controls.SetTextBoxText(xoda, wynik);
+      Controls.SetTextBoxText(poleWynik, wynik);
     }
     
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnc))
     {
-      xodp = Controls.GetTextBoxText(xodpal);
-      xod = Controls.GetTextBoxText(xodpo);
+      xodp = Controls.GetTextBoxText(poleA);
+      xod = Controls.GetTextBoxText(poleB);
       wynik = xodp * xod;
-      Controls.SetTextBoxText(xoda, wynik);
+      Controls.SetTextBoxText(poleWynik, wynik);
     }
     
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnd))
     {
-      xodp = Controls.GetTextBoxText(xodpal);
-      xod = Controls.GetTextBoxText(xodpo);
+      xodp = Controls.GetTextBoxText(poleA);
+      xod = Controls.GetTextBoxText(poleB);
       // Primitive equality compares numerically, so an empty box B also counts as zero here and
       // shows the warning instead of dividing.
       if (Primitive.ConvertToBoolean(xod == 0))
@@ -102,7 +102,7 @@ internal sealed class _SmallBasicProgram
       else
       {
         wynik = xodp / xod;
-        Controls.SetTextBoxText(xoda, wynik);
+        Controls.SetTextBoxText(poleWynik, wynik);
       }
     }
     
