@@ -20,9 +20,9 @@ internal sealed class _SmallBasicProgram
 
   private static Primitive wylo;
 
-  private static Primitive xodp;
+  private static Primitive a;
 
-  private static Primitive xod;
+  private static Primitive b;
 
   private static Primitive wynik;
 
@@ -64,44 +64,44 @@ internal sealed class _SmallBasicProgram
   {
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btna))
     {
-      xodp = Controls.GetTextBoxText(poleA);
-      xod = Controls.GetTextBoxText(poleB);
+      a = Controls.GetTextBoxText(poleA);
+      b = Controls.GetTextBoxText(poleB);
       // Primitive arithmetic parses the box text as numbers; text that is not a number is treated
       // as zero.
-      wynik = xodp - xod;
+      wynik = a - b;
       Controls.SetTextBoxText(poleWynik, wynik);
     }
     
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnx))
     {
-      xodp = Controls.GetTextBoxText(poleA);
-      xod = Controls.GetTextBoxText(poleB);
+      a = Controls.GetTextBoxText(poleA);
+      b = Controls.GetTextBoxText(poleB);
       // Primitive addition sums when both sides are numeric, which gives 2 + 3 = 5, not "23".
-      wynik = xodp + xod;
+      wynik = a + b;
       Controls.SetTextBoxText(poleWynik, wynik);
     }
     
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnc))
     {
-      xodp = Controls.GetTextBoxText(poleA);
-      xod = Controls.GetTextBoxText(poleB);
-      wynik = xodp * xod;
+      a = Controls.GetTextBoxText(poleA);
+      b = Controls.GetTextBoxText(poleB);
+      wynik = a * b;
       Controls.SetTextBoxText(poleWynik, wynik);
     }
     
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnd))
     {
-      xodp = Controls.GetTextBoxText(poleA);
-      xod = Controls.GetTextBoxText(poleB);
+      a = Controls.GetTextBoxText(poleA);
+      b = Controls.GetTextBoxText(poleB);
       // Primitive equality compares numerically, so an empty box B also counts as zero here and
       // shows the warning instead of dividing.
-      if (Primitive.ConvertToBoolean(xod == 0))
+      if (Primitive.ConvertToBoolean(b == 0))
       {
         GraphicsWindow.ShowMessage("Draniu", "Nie przez zero");
       }
       else
       {
-        wynik = xodp / xod;
+        wynik = a / b;
         Controls.SetTextBoxText(poleWynik, wynik);
       }
     }
