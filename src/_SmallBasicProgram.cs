@@ -10,13 +10,13 @@ internal sealed class _SmallBasicProgram
 
   private static Primitive poleWynik;
 
-  private static Primitive btnx;
+  private static Primitive btnDodaj;
 
-  private static Primitive btna;
+  private static Primitive btnUjmij;
 
-  private static Primitive btnc;
+  private static Primitive btnMnoze;
 
-  private static Primitive btnd;
+  private static Primitive btnDziel;
 
   private static Primitive wylo;
 
@@ -40,14 +40,14 @@ internal sealed class _SmallBasicProgram
     poleA = Controls.AddTextBox(100, 150);
     poleB = Controls.AddTextBox(100, 200);
     poleWynik = Controls.AddTextBox(100, 250);
-    btnx = Controls.AddButton("Dodaj + ", 300, 140);
-    btna = Controls.AddButton("Ujmij - ", 300, 180);
-    btnc = Controls.AddButton("Mnoze * ", 300, 220);
-    btnd = Controls.AddButton("Dziel / ", 300, 260);
-    Controls.SetSize(btnx, 100, 30);
-    Controls.SetSize(btna, 100, 30);
-    Controls.SetSize(btnc, 100, 30);
-    Controls.SetSize(btnd, 100, 30);
+    btnDodaj = Controls.AddButton("Dodaj + ", 300, 140);
+    btnUjmij = Controls.AddButton("Ujmij - ", 300, 180);
+    btnMnoze = Controls.AddButton("Mnoze * ", 300, 220);
+    btnDziel = Controls.AddButton("Dziel / ", 300, 260);
+    Controls.SetSize(btnDodaj, 100, 30);
+    Controls.SetSize(btnUjmij, 100, 30);
+    Controls.SetSize(btnMnoze, 100, 30);
+    Controls.SetSize(btnDziel, 100, 30);
     wylo = Math.GetRandomNumber(100);
     // One handler serves all four buttons, and LastClickedButton tells it which one fired.
     Controls.ButtonClicked += dodaj;
@@ -62,7 +62,7 @@ internal sealed class _SmallBasicProgram
   //--------------------------------------------------
   internal static void dodaj()
   {
-    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btna))
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnUjmij))
     {
       a = Controls.GetTextBoxText(poleA);
       b = Controls.GetTextBoxText(poleB);
@@ -72,7 +72,7 @@ internal sealed class _SmallBasicProgram
       Controls.SetTextBoxText(poleWynik, wynik);
     }
     
-    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnx))
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnDodaj))
     {
       a = Controls.GetTextBoxText(poleA);
       b = Controls.GetTextBoxText(poleB);
@@ -81,7 +81,7 @@ internal sealed class _SmallBasicProgram
       Controls.SetTextBoxText(poleWynik, wynik);
     }
     
-    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnc))
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnMnoze))
     {
       a = Controls.GetTextBoxText(poleA);
       b = Controls.GetTextBoxText(poleB);
@@ -89,7 +89,7 @@ internal sealed class _SmallBasicProgram
       Controls.SetTextBoxText(poleWynik, wynik);
     }
     
-    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnd))
+    if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnDziel))
     {
       a = Controls.GetTextBoxText(poleA);
       b = Controls.GetTextBoxText(poleB);
