@@ -50,7 +50,7 @@ internal sealed class _SmallBasicProgram
     Controls.SetSize(btnDziel, 100, 30);
     wylo = Math.GetRandomNumber(100);
     // One handler serves all four buttons, and LastClickedButton tells it which one fired.
-    Controls.ButtonClicked += dodaj;
+    Controls.ButtonClicked += oblicz;
     // The graphics window keeps running after this point, and clicks keep arriving through the
     // handler.
     TextWindow.PauseIfVisible();
@@ -58,9 +58,9 @@ internal sealed class _SmallBasicProgram
   }
 
   //--------------------------------------------------
-  // Sub: dodaj
+  // Sub: oblicz
   //--------------------------------------------------
-  internal static void dodaj()
+  internal static void oblicz()
   {
     if (Primitive.ConvertToBoolean(Controls.LastClickedButton == btnUjmij))
     {
